@@ -75,10 +75,11 @@ namespace Plugin.Tests
 				.CreateLogger();
 			logger.Error(new InvalidOperationException(), "Failed at {Value}", 1.5);
 			logger.Error("Error");
+			logger.Fatal(new InvalidOperationException(), "Fatal");
 			logger.Information("Information");
 			logger.Debug("Debug");
 			Assert.Equal(
-				"ERROR Failed at 1,5 (System.InvalidOperationException)\nERROR Error\nINFO Information\nWARN Debug\n",
+				"ERROR Failed at 1,5 (System.InvalidOperationException)\nERROR Error\nERROR Fatal (System.InvalidOperationException)\nINFO Information\nWARN Debug\n",
 				this.terminalLog.ToString());
 		}
 	}

@@ -34,14 +34,14 @@ namespace Plugin.LogEventSinks
         {
             // A null format provider renders with the current culture.
             var text = logEvent.RenderMessage(_formatProvider);
-            if (logEvent.Level == LogEventLevel.Error && logEvent.Exception != null)
+            if (logEvent.Level >= LogEventLevel.Error && logEvent.Exception != null)
             {
                 PluginContext.Log.Error(text, logEvent.Exception);
                 return;
             }
 
-            // Error without an exception; Error with one was handled above.
-            if (logEvent.Level == LogEventLevel.Error)
+            // Error or Fatal without an exception; with one it was handled above.
+            if (logEvent.Level >= LogEventLevel.Error)
             {
                 PluginContext.Log.Error(text);
                 return;
@@ -53,7 +53,7 @@ namespace Plugin.LogEventSinks
                 return;
             }
 
-            // Every level other than Error and Information, including Debug, Verbose and Fatal, is
+            // Every level other than Error, Fatal and Information, including Debug and Verbose, is
             // written as a warning.
             PluginContext.Log.Warn(text);
         }
