@@ -124,8 +124,8 @@ namespace Plugin
 				SailPlay.Main.Stop();
 			}
 			catch (InvalidComObjectException)
-			{                
-            }
+			{
+			}
 			catch (Exception e)
 			{
 				PluginContext.Log.Error(e.Message, e);
